@@ -79,8 +79,9 @@ public class GameManager : MonoBehaviour {
 		currentLevel = PlayerPrefs.GetInt ("currentLevel");
 		LoadCar ();
 		LoadMap ();
-		// The AI count is read here but no AI car is spawned in this method.
+		// The AI count is read here and that many AI cars are spawned beside the start.
 		numberAI = missionData.missionAI [PlayerPrefs.GetInt ("currentLevel")];
+		StartCoroutine (AIDefine (numberAI));
 
 		informationMission.SetActive (true);
 
