@@ -20,6 +20,7 @@ public class Level : MonoBehaviour {
 
 	public void CurrentLevel()
 	{
-		
+		PlayerPrefs.SetInt("currentLevel", level);
+		PlayerPrefs.SetInt("levelMoney", money);
 	}
 }
