@@ -139,7 +139,7 @@ public class CarInformation : MonoBehaviour
     }
 
     /// <summary>
-    /// An existing key is overwritten with the default; a missing key is created as 0.
+    /// An existing key is overwritten with the default; a missing key is created with it.
     /// </summary>
     private void CreateData(string key, float value)
     {
@@ -149,7 +149,7 @@ public class CarInformation : MonoBehaviour
         }
         else
         {
-   		   PlayerPrefs.SetFloat(key, 0);
+   		   PlayerPrefs.SetFloat(key, value);
         }
     }
 
