@@ -129,7 +129,7 @@ namespace UnityEngine
 		static float Degrees(double radians)
 		{
 			double d = Math.Round(radians * 180 / Math.PI, 3) % 360;
-			return (float)(d < 0 ? d + 360 : d);
+			return (float)(d < 0 ? d + 360 : d + 0.0);
 		}
 	}
 
