@@ -1,19 +1,18 @@
 using UnityEngine;
 
 /// <summary>
-/// Follow camera of the race: keeps the offset it starts with, taken behind the Player, and looks
-/// at the Player.
+/// Follow camera of the race: keeps its offset behind the Player and looks at the Player.
 /// </summary>
 public class CameraFollow2 : MonoBehaviour
 {
     private Transform target;
-    private Vector3 offset;
+    // In the car's own frame, so the camera stays behind it as it turns.
+    [SerializeField]
+    private Vector3 offset = new Vector3(0f, 3f, -8f);
 
     void Start()
     {
         target = GameObject.FindGameObjectWithTag("Player").transform;
-        // Kept in the car's own frame, so the camera stays behind it as it turns.
-        offset = Quaternion.Inverse(target.rotation) * (transform.position - target.position);
     }
 
     void LateUpdate()
