@@ -39,6 +39,18 @@ public static class Commands
 
 	public static void Run(string line)
 	{
+		try
+		{
+			Execute(line);
+		}
+		catch (FormatException e)
+		{
+			Console.WriteLine(e.Message);
+		}
+	}
+
+	static void Execute(string line)
+	{
 		string[] words = line.Trim().Split(new char[] { ' ' }, 2);
 		string rest = words.Length > 1 ? words[1].Trim() : "";
 		float seconds;
@@ -123,7 +135,9 @@ public static class Commands
 			return;
 		}
 		Collider collider = target.GetComponent<Collider>();
-		if (collider.isTrigger)
+		if (collider == null)
+			Console.WriteLine(target.name + " has no collider");
+		else if (collider.isTrigger)
 			Engine.Broadcast(go, "OnTriggerEnter", collider);
 		else
 			Engine.Broadcast(go, "OnCollisionEnter", new Collision());
