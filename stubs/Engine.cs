@@ -324,13 +324,7 @@ namespace UnityEngine
 
 		static List<Component> Live()
 		{
-			List<Component> live = new List<Component>();
-			foreach (GameObject go in s_Objects.ToArray())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.m_Components.ToArray())
-						if (!(c is Behaviour) || ((Behaviour)c).enabled)
-							live.Add(c);
-			return live;
+			return Find<Component>().FindAll(c => !(c is Behaviour) || ((Behaviour)c).enabled);
 		}
 
 		static void Phase(string method)
