@@ -92,10 +92,11 @@ public static class Commands
 	{
 		string[] words = rest.Split(' ');
 		int dot = words[0].LastIndexOf('.');
-		GameObject go = dot > 0 ? GameObject.Find(words[0].Substring(0, dot)) : null;
+		string name = dot > 0 ? words[0].Substring(0, dot) : words[0];
+		GameObject go = dot > 0 ? GameObject.Find(name) : null;
 		if (go == null)
 		{
-			Console.WriteLine("no active object " + (dot > 0 ? words[0].Substring(0, dot) : words[0]));
+			Console.WriteLine("no active object " + name);
 			return;
 		}
 		string method = words[0].Substring(dot + 1);

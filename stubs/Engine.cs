@@ -277,8 +277,8 @@ namespace UnityEngine
 			Time.deltaTime = step * Time.timeScale;
 			s_Time += Time.deltaTime;
 			s_Frame++;
-			foreach (Component c in Live())
-				if (!c.m_Started && c.m_Awoken)
+			foreach (Component c in Find<Component>())
+				if (!c.m_Started && c.m_Awoken && Running(c))
 				{
 					c.m_Started = true;
 					Call(c, "Start");
@@ -322,15 +322,16 @@ namespace UnityEngine
 			return found;
 		}
 
-		static List<Component> Live()
+		/// <summary>Not destroyed, on an active object, and enabled; checked as each call comes, since scripts change it mid-frame.</summary>
+		static bool Running(Component c)
 		{
-			return Find<Component>().FindAll(c => !(c is Behaviour) || ((Behaviour)c).enabled);
+			return c && c.gameObject.activeInHierarchy && (!(c is Behaviour) || ((Behaviour)c).enabled);
 		}
 
 		static void Phase(string method)
 		{
-			foreach (Component c in Live())
-				if (c.m_Started && c && c.gameObject.activeInHierarchy && (!(c is Behaviour) || ((Behaviour)c).enabled))
+			foreach (Component c in Find<Component>())
+				if (c.m_Started && Running(c))
 					Call(c, method);
 		}
 
