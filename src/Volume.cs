@@ -8,6 +8,7 @@ public class Volume : MonoBehaviour {
 	[SerializeField] Sprite[] volume;
 	int on = 1;
 	void Start () {
+	 on = (int)AudioListener.volume;
 	 GetComponent<Image>().sprite = volume[on];
 	}
 	

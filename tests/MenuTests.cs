@@ -31,6 +31,9 @@ public class MenuTests : PlayTest
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.Contains("Volume: image sound on", Run("click Volume.ChangeVolume", "show"));
 		Assert.Equal(1f, AudioListener.volume);
+		Run("click Volume.ChangeVolume", "click UIManager.PlayNow", "click UISelectCar.btnBack");
+		Assert.Contains("Volume: image sound off", Run("show"));
+		Assert.Contains("bgSound: playing menu music", Run("click Volume.ChangeVolume", "show"));
 	}
 
 	[Fact]
