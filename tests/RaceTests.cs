@@ -168,7 +168,7 @@ public class RaceTests : PlayTest
 		Assert.Equal(RigidbodyConstraints.FreezeAll, robber.GetComponent<Rigidbody>().constraints);
 		Assert.False(robber.GetComponent<SAICSmartAICar>().enabled);
 		Assert.True(Find("CameraRig").GetComponent<CameraFollowRobber>().enabled);
-		Assert.False(Find("Main Camera").GetComponent<CameraFollow2>().enabled);
+		Assert.False(Find("CameraRig").GetComponent<CameraFollow2>().enabled);
 		Run("enter Player robber");
 		Assert.Equal(900, PlayerPrefs.GetInt("money"));
 		Assert.DoesNotContain("scene 1", Run("wait 5.9"));
@@ -195,39 +195,53 @@ public class RaceTests : PlayTest
 	public void RaceCamerasRideRetargetAndWatchTheCar()
 	{
 		Race(0);
-		Run("click CameraRig.CameraChange");
+		Go();
+		Transform camera = Find("Main Camera").transform;
+		AssertView(camera, Player.transform.position + new Vector3(0, 3, -8));
+		Run("click CameraRig.CameraChange", "wait 1");
 		Assert.Equal(Player.transform, Find("CameraRig").transform.parent);
-		Run("click CameraRig.CameraChange");
+		AssertView(camera, Player.transform.position + new Vector3(0, 2, -4));
+		Run("click CameraRig.CameraChange", "wait 1");
 		Assert.Null(Find("CameraRig").transform.parent);
+		AssertView(camera, Player.transform.position + new Vector3(0, 3, -8));
 		AutoCam autoCam = Find("CameraRig").GetComponent<AutoCam>();
 		Assert.Equal("FocusPoint", autoCam.m_Target.name);
-		Go();
 		Run("click UIManager.Throttle", "wait 3");
 		Assert.Equal("LoopFocus", autoCam.m_Target.name);
+		Assert.InRange(camera.position.y - Player.transform.position.y, 3.5f, 4f);
+		Faces(camera, Player.transform.position);
 		Run("wait 1.5");
 		Assert.Equal("FlyFocus", autoCam.m_Target.name);
-		Transform camera = Find("Main Camera").transform;
-		Assert.Equal(Player.transform.position.z - 8, camera.position.z, 1);
 		Run("enter Player finish", "wait 2.1");
-		Transform cctv = Find("CCTV").transform;
-		Vector3 toCar = Player.transform.position - cctv.position;
-		Assert.Equal(0f, (cctv.forward * toCar.magnitude - toCar).magnitude, 1);
+		Faces(Find("CCTV").transform, Player.transform.position);
 	}
 
 	[Fact]
 	public void CompletingTheLapsOrbitsTheCamera()
 	{
 		Race(1);
-		Transform rig = Find("CameraRig").transform;
+		Transform rig = Find("CameraRig").transform, camera = Find("Main Camera").transform;
 		Run("enter Player finishline", "enter Player ready finish", "enter Player finishline");
 		Assert.False(rig.GetComponent<CameraController>().enabled);
 		Assert.False(rig.GetComponent<AutoCam>().enabled);
-		Vector3 centre = Player.transform.position, before = rig.position;
+		Vector3 centre = Player.transform.position, before = camera.position;
 		Run("wait 1");
-		Vector3 after = rig.position;
+		Vector3 after = camera.position;
 		Assert.Equal((before - centre).magnitude, (after - centre).magnitude, 2);
 		Assert.InRange((after - before).magnitude, 1f, 10f);
-		Assert.Equal(0f, (rig.forward * (centre - after).magnitude - (centre - after)).magnitude, 1);
+		Faces(camera, centre);
+	}
+
+	static void AssertView(Transform camera, Vector3 spot)
+	{
+		Assert.Equal(0f, (camera.position - spot).magnitude, 1);
+		Faces(camera, Player.transform.position);
+	}
+
+	static void Faces(Transform camera, Vector3 point)
+	{
+		Vector3 toPoint = point - camera.position;
+		Assert.Equal(0f, (camera.forward * toPoint.magnitude - toPoint).magnitude, 1);
 	}
 
 	[Fact]
