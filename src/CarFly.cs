@@ -45,9 +45,9 @@ public class CarFly : MonoBehaviour
             autoCam.SetTarget(carFlyFocus);
         }
     }
-    void OnGizmos()
+    void OnDrawGizmos()
     {
         Vector3 btt = transform.TransformDirection(new Vector3(0, -5, 0));
-        Debug.DrawLine(transform.position, btt, Color.red);
+        Debug.DrawLine(transform.position, transform.position + btt, Color.red);
     }
 }

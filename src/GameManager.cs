@@ -71,7 +71,7 @@ public class GameManager : MonoBehaviour {
 		missionData = new Mission ();
 		if (GameObject.FindWithTag ("loading")) {
 
-			GameObject.FindWithTag("loading").SetActive(false);
+			Destroy(GameObject.FindWithTag("loading"));
 		}
 		// Both keys default to 0 when never saved, so a fresh install loads the first car on the
 		// first level.

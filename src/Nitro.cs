@@ -29,7 +29,7 @@ public class Nitro : MonoBehaviour {
 	void FixedUpdate () {
 
 
-		if (isKey) {
+		if (isKey && volume > 0) {
 
 			// The nitro tank drains at 100 units per second, so a full tank lasts one second of
 			// physics time.
@@ -39,7 +39,7 @@ public class Nitro : MonoBehaviour {
 				rb.AddForce(transform.forward * 25000);
 				objNitro.SetActive(true);
 				// Holding nitro drops the camera follow speed to 4 so the car pulls ahead; on
-				// release it climbs back to 10 at 10 per second.
+				// release, or once the tank is empty, it climbs back to 10 at 10 per second.
 				m_camera.GetComponent<AutoCam>().setMoveSpeed(4);
 				MoveSpeed = 4;
 			}

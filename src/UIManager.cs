@@ -149,7 +149,7 @@ public class UIManager : MonoBehaviour
 	      }
 
 	      
-      if(currentMission > -1)
+      if(currentMission > -1 && m_CarUserControl)
       {
 	    // Lap label stops updating once laps exceed the mission count.
 	    if(lap && m_CarUserControl.GetLap() <= missionData.lapMission[currentMission])
