@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 public class AIEvent : MonoBehaviour
 {
 
-    Mission misisonData;
+    Mission missionData;
     UIManager m_UIManager;
     int lap;
 
@@ -17,9 +17,9 @@ public class AIEvent : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        misisonData = new Mission();
+        missionData = new Mission();
         // Expects currentLevel to be 1 or more: level 1 reads lapMission[0].
-        lap = misisonData.lapMission[PlayerPrefs.GetInt("currentLevel") - 1];
+        lap = missionData.lapMission[PlayerPrefs.GetInt("currentLevel") - 1];
         m_UIManager = GameObject.FindGameObjectWithTag("uimanager").GetComponent<UIManager>();
         readyFinish = true;
     }

@@ -49,7 +49,7 @@ public class GameManager : MonoBehaviour {
 
 	int currentLevel;
 
-	bool keyconplete2, keyfailed2;
+	bool keyComplete, keyFailed;
 
 
 	[SerializeField]
@@ -90,9 +90,9 @@ public class GameManager : MonoBehaviour {
 		// must be on it.
 		m_missionComplete = GameObject.FindWithTag("eventcar").GetComponent<MissionComplete>();
 
-		keyconplete2 = false;
+		keyComplete = false;
 
-		keyfailed2 = false;
+		keyFailed = false;
 
 		eventfailed = GameObject.FindWithTag("eventcar").GetComponent<EventFailed>();
 		ccTV.GetComponent<LookatTarget> ().SetTarget (Vehical [currentCar].transform);
@@ -119,7 +119,7 @@ public class GameManager : MonoBehaviour {
 
 			StartCoroutine(Ready());
 		}
-			// Both checks run every frame; the keyconplete2 and keyfailed2 latches keep each
+			// Both checks run every frame; the keyComplete and keyFailed latches keep each
 			// outcome firing once.
 			MissionComplete ();
 
@@ -167,8 +167,8 @@ public class GameManager : MonoBehaviour {
 
 			// Completion is ignored once a failure has been latched, and the reverse holds in
 			// MissionFailed.
-			if (a && !keyconplete2 && !keyfailed2) {
-				keyconplete2 = true;
+			if (a && !keyComplete && !keyFailed) {
+				keyComplete = true;
 				ui_manager.MissionSoundCompleted();
 				ADSChartboost.GetComponent<ChartboostExample>().CacheInter();
 				StartCoroutine(Complete());
@@ -183,8 +183,8 @@ public class GameManager : MonoBehaviour {
 
 		// A fall onto the road or a failure reported by the UI manager both end the mission.
 		if (a || b) {
-			if(!keyfailed2 && !keyconplete2){
-				keyfailed2 = true;
+			if(!keyFailed && !keyComplete){
+				keyFailed = true;
 				iconFailed.SetActive(true);
 				ui_manager.MissionSoundFailed();
 				ADSChartboost.GetComponent<ChartboostExample>().CacheInter();

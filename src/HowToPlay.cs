@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 
 public class HowToPlay : MonoBehaviour {
-	string[] struction = new string[]{
+	string[] instruction = new string[]{
 		"Click throttle to continue", "Click brake to continue", "Click gear to continue", "Click steering to continue", "Back to main menu after 3 second"
 	};
 	[SerializeField]
@@ -23,7 +23,7 @@ public class HowToPlay : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		t_Instruction.text = struction [index];
+		t_Instruction.text = instruction [index];
 	}
 	public void MainMenu(){
 		Application.LoadLevel (0);

@@ -35,7 +35,7 @@ public class UIManager : MonoBehaviour
 	[SerializeField] Sprite[] pausegame;
 	[SerializeField] GameObject btnPause;
 	[SerializeField] GameObject GoogleADS;
-	EventFailed evenFailed;
+	EventFailed eventFailed;
 	int currentMission;
 	bool m_LevelFailed;
 	float distance;
@@ -165,7 +165,7 @@ public class UIManager : MonoBehaviour
 	     			&& m_CarUserControl.GetLap() > missionData.lapMission[currentMission])
 	     {
 	     	m_Completed.SetActive(true);
-	     	UpdateMisisonInfo();
+	     	UpdateMissionInfo();
 	     	MissionSoundCompleted();
 	     	StartCoroutine(BackToMenu());
 
@@ -183,7 +183,7 @@ public class UIManager : MonoBehaviour
     /// <summary>
     /// Pays the mission money and one star into the "money" and "star" prefs.
     /// </summary>
-    void UpdateMisisonInfo()
+    void UpdateMissionInfo()
     {
     	PlayerPrefs.SetInt("money",PlayerPrefs.GetInt("money") + missionData.moneyMission[currentMission]);
     	PlayerPrefs.SetInt("star",PlayerPrefs.GetInt("star") + 1);
