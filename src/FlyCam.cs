@@ -20,10 +20,8 @@ public class FlyCam : MonoBehaviour
         {
             // The point in local space; its magnitude is the distance to the waypoint for an
             // unscaled camera.
-            Vector3 relativePos = transform.InverseTransformPoint(new Vector3(WaypointCam.waypoints[currentWaypoint].position.x,
-                WaypointCam.waypoints[currentWaypoint].position.y, WaypointCam.waypoints[currentWaypoint].position.z));
-            Vector3 destination = new Vector3(WaypointCam.waypoints[currentWaypoint].position.x,
-                WaypointCam.waypoints[currentWaypoint].position.y, WaypointCam.waypoints[currentWaypoint].position.z);
+            Vector3 relativePos = transform.InverseTransformPoint(WaypointCam.waypoints[currentWaypoint].position);
+            Vector3 destination = WaypointCam.waypoints[currentWaypoint].position;
 
             // The camera turns gradually and always moves along its own forward, so it curves
             // toward each waypoint.

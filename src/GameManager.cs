@@ -163,11 +163,9 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void MissionComplete(){
-		bool a = m_missionComplete.getKeyComplete ();
-
 			// Completion is ignored once a failure has been latched, and the reverse holds in
 			// MissionFailed.
-			if (a && !keyComplete && !keyFailed) {
+			if (m_missionComplete.getKeyComplete () && !keyComplete && !keyFailed) {
 				keyComplete = true;
 				ui_manager.MissionSoundCompleted();
 				ADSChartboost.GetComponent<ChartboostExample>().CacheInter();
@@ -177,12 +175,8 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void MissionFailed(){
-		bool a = eventfailed.getKeyFailed();
-	
-		bool b = ui_manager.getKeyFailed();
-
 		// A fall onto the road or a failure reported by the UI manager both end the mission.
-		if (a || b) {
+		if (eventfailed.getKeyFailed() || ui_manager.getKeyFailed()) {
 			if(!keyFailed && !keyComplete){
 				keyFailed = true;
 				iconFailed.SetActive(true);

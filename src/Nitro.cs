@@ -40,7 +40,7 @@ public class Nitro : MonoBehaviour {
 				objNitro.SetActive(true);
 				// Holding nitro drops the camera follow speed to 4 so the car pulls ahead; on
 				// release, or once the tank is empty, it climbs back to 10 at 10 per second.
-				m_camera.GetComponent<AutoCam>().setMoveSpeed(4);
+				m_camera.setMoveSpeed(4);
 				MoveSpeed = 4;
 			}
 
@@ -51,7 +51,7 @@ public class Nitro : MonoBehaviour {
 				MoveSpeed += Time.deltaTime * 10;
 			else if(MoveSpeed > 10)
 				MoveSpeed = 10;
-			m_camera.GetComponent<AutoCam>().setMoveSpeed(MoveSpeed);
+			m_camera.setMoveSpeed(MoveSpeed);
 		}
 	}
 	public void AddNitro(){

@@ -144,10 +144,10 @@ public class UISelectCar : MonoBehaviour
 		Car4.GetComponent<Image> ().sprite = carImageSmall [currentCar4];
 		Car4.GetComponent<Image> ().SetNativeSize ();
 
-		txtNameCar1.text = carName[currentCar].ToString ();
-		txtNameCar2.text = carName[currentCar2].ToString ();
-		txtNameCar3.text = carName[currentCar3].ToString ();
-		txtNameCar4.text = carName[currentCar4].ToString ();
+		txtNameCar1.text = carName[currentCar];
+		txtNameCar2.text = carName[currentCar2];
+		txtNameCar3.text = carName[currentCar3];
+		txtNameCar4.text = carName[currentCar4];
 
 	}
 
